@@ -1,4 +1,5 @@
 using UnityEngine;
+using CurrentScene = GameManager.CurrentScene;
 
 /// <summary>
 /// Receives AdMob banner and interstitial events and hides the banner whenever a banner event fires

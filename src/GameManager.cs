@@ -5,6 +5,10 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class GameManager : MonoBehaviour
 {
+	public enum CurrentScene { Menu, Gameplay, GameOver, Shop, Credit }
+
+	public enum CharacterDirection { Left, Right }
+
 	public GameObject leftDetection;
 	public GameObject rightDetection;
 	public tk2dSpriteAnimator characterAnim;
