@@ -133,6 +133,7 @@ public static class Scenes
 		twitter.gameManager = gm;
 		twitter.twitterButton = gm.twitterButton;
 		twitter.twitterAnim = notice;
+		Make("GoogleIABListener", null, 0, 0).AddComponent<GoogleIABListener>().gameManager = gm;
 	}
 
 	private static void Shop(GameManager gm)

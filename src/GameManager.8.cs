@@ -1101,7 +1101,7 @@ public partial class GameManager : MonoBehaviour {
 												// Page 23 is not sold for coins; tapping it while
 												// locked only starts a follow. shopList[23] is not
 												// set to "1" in this method.
-												TwitterSNS.Instance().FollowUser("TorroNia");
+												TwitterSNS.Instance().FollowUser("EvdaTorStudio");
 												break;
 											case "1":
 												if(PlayGameServices.isSignedIn()){
