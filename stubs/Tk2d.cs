@@ -1,5 +1,5 @@
 // Stand-in for 2D Toolkit (tk2d), the sprite kit the game draws with. Nothing is drawn: a sprite
-// keeps its sprite name, colour and sorting order, and an animator keeps timed clips like Animation.
+// keeps its sprite name, colour and sorting order, and an animator plays timed clips like Animation.
 using UnityEngine;
 
 public class tk2dSprite : MonoBehaviour
@@ -17,42 +17,7 @@ public class tk2dSprite : MonoBehaviour
 	}
 }
 
-public class tk2dSpriteAnimator : MonoBehaviour
+public class tk2dSpriteAnimator : ClipPlayer
 {
-	private readonly ClipClock clock = new ClipClock();
-	/// <summary>The clip that Play() with no name plays.</summary>
-	public string defaultClip = "Default";
-
-	public bool Playing { get { return clock.playing != null; } }
-
-	public bool IsPlaying(string clip)
-	{
-		return clock.playing == clip;
-	}
-
-	public void Play()
-	{
-		Play(defaultClip);
-	}
-
-	public void Play(string clip)
-	{
-		clock.Play(gameObject, clip);
-	}
-
-	public void Stop()
-	{
-		clock.playing = null;
-	}
-
-	/// <summary>For the scene: the clip's length.</summary>
-	public void SetClip(string clip, float length)
-	{
-		clock.SetClip(clip, length, null, null);
-	}
-
-	internal override void Tick(float dt)
-	{
-		clock.Tick(gameObject, dt);
-	}
+	public bool Playing { get { return playing != null; } }
 }
