@@ -5,9 +5,9 @@ using UnityEngine;
 
 public class AdmobAd
 {
-	public enum BannerAdType { Banner, SmartBanner }
+	public enum BannerAdType { SmartBanner }
 
-	public enum AdLayout { Top, Bottom }
+	public enum AdLayout { Bottom }
 
 	private static AdmobAd instance;
 	private bool enabled = true;

@@ -78,11 +78,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		{
 			return ((float)this).ToString();
 		}
-
-		public string ToString(string format)
-		{
-			return ((float)this).ToString(format);
-		}
 	}
 
 	public struct ObscuredString
