@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
+using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +63,12 @@ public abstract class GameTest : IDisposable
 	{
 		for (int i = 0; i < 30 && !wanted(host.Stack()); i++) SafeChop();
 		Assert.True(wanted(host.Stack()));
+	}
+
+	/// <summary>The pool's active instances of a prefab.</summary>
+	protected List<Transform> Pieces(string prefab)
+	{
+		return PoolManager.Pools["Spawner"].transform.Cast<Transform>().Where(t => t.name == prefab && t.gameObject.activeSelf).ToList();
 	}
 
 	public void Dispose()

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
@@ -98,7 +97,7 @@ public class GameTests : GameTest
 		Assert.Equal("12", Saved("TotalChunks"));
 		Assert.Equal(12, PlayGameServices.Boards["LEADERBOARD_TOTAL_ID"]);
 		Assert.Equal(5, PlayGameServices.Boards["LEADERBOARD_BEST_ID"]);
-		Assert.Equal(new[] { "Left", "Right" }, Smokes().Select(smoke => smoke.tag).OrderBy(tag => tag));
+		Assert.Equal(new[] { "Left", "Right" }, Pieces("Smoke").Select(smoke => smoke.tag).OrderBy(tag => tag));
 
 		Tap("Button_Play");
 		host.Wait(3);
@@ -138,10 +137,5 @@ public class GameTests : GameTest
 	{
 		Launch();
 		Assert.Equal("quit", host.Run("back"));
-	}
-
-	private IEnumerable<Transform> Smokes()
-	{
-		return PoolManager.Pools["Spawner"].transform.Cast<Transform>().Where(t => t.name == "Smoke" && t.gameObject.activeSelf);
 	}
 }

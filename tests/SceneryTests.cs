@@ -176,11 +176,6 @@ public class SceneryTests : GameTest
 		}
 	}
 
-	private List<Transform> Pieces(string prefab)
-	{
-		return PoolManager.Pools["Spawner"].transform.Cast<Transform>().Where(t => t.name == prefab && t.gameObject.activeSelf).ToList();
-	}
-
 	private int Made(string prefab)
 	{
 		return PoolManager.Pools["Spawner"].transform.Cast<Transform>().Count(t => t.name == prefab);
