@@ -343,7 +343,7 @@ public partial class GameManager : MonoBehaviour
 					break;
 				}
 
-				_column_3.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 6;
+				_column_3.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 5;
 				columnList.Add (_column_3);
 				break;
 			default:
