@@ -1,4 +1,4 @@
-// Stand-in for the iOS Goodies plugin: GameManager.7.cs names the namespace and calls nothing in it.
+// Stand-in for the iOS Goodies plugin: GameManager.PriceAndChunkNumbers.cs names the namespace and calls nothing in it.
 // A namespace exists for other assemblies only through a type, hence the one empty class.
 namespace DeadMosquito.IosGoodies
 {
