@@ -304,7 +304,7 @@ public partial class GameManager : MonoBehaviour
 				_column_0.FindChild ("ColumnSprite").tag = "Center";
 				break;
 			case "1":
-				Transform _column_1 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + ((int)x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
+				Transform _column_1 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 				_column_1.tag = x.ToString ();
 				_column_1.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Center_" + Random.Range(1, 4).ToString()); 
 				_column_1.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 7;
@@ -313,7 +313,7 @@ public partial class GameManager : MonoBehaviour
 				_column_1.FindChild ("ColumnSprite").tag = "Center";
 				break;
 			case "2":
-				Transform _column_2 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + ((int)x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
+				Transform _column_2 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 				_column_2.tag = x.ToString ();
 				_column_2.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Center_" + Random.Range(1, 4).ToString()); 
 				_column_2.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 6;
@@ -323,7 +323,7 @@ public partial class GameManager : MonoBehaviour
 				break;
 			// Slot 3 is always a side piece, chosen at random as Left or Right.
 			case "3":
-				Transform _column_3 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + ((int)x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
+				Transform _column_3 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 				_column_3.tag = x.ToString ();
 				int r_0 = Random.Range (0, 2);
 
@@ -347,7 +347,7 @@ public partial class GameManager : MonoBehaviour
 				columnList.Add (_column_3);
 				break;
 			default:
-				Transform _column = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + ((int)x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
+				Transform _column = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 				_column.tag = x.ToString ();
 				string _x = null;
 				// Above slot 3 the same rule as in ColumnFlying applies: a side piece is always
@@ -426,7 +426,7 @@ public partial class GameManager : MonoBehaviour
 		gameTimer = 5;
 		returnTime = 0.28f;
 		// The bar width scales with gameTimer out of 10: 5 gives 136 × 0.5 = 68 units.
-		timeBlock.localScale = new Vector3(136f * ((float)gameTimer/10f), 8, 1);
+		timeBlock.localScale = new Vector3(136f * (gameTimer/10f), 8, 1);
 		switchSpriteTimer = 0;
 		switchSpriteCounter = "0";
 		timeBlockSprite.SetSprite ("TimeBlock");

@@ -100,7 +100,7 @@ public partial class GameManager : MonoBehaviour {
 										// back to the timer and set switchSpriteCounter to "2".
 										switch(timeCounter){
 											case "1":
-												gameTimer = (float)gameTimer + returnTime;
+												gameTimer = gameTimer + returnTime;
 												switchSpriteCounter = "2";
 												break;
 										}
@@ -169,7 +169,7 @@ public partial class GameManager : MonoBehaviour {
 
 										switch(timeCounter){
 											case "1":
-												gameTimer = (float)gameTimer + returnTime;
+												gameTimer = gameTimer + returnTime;
 												switchSpriteCounter = "2";
 												break;
 										}

@@ -34,8 +34,8 @@ public partial class GameManager : MonoBehaviour {
 			// The test reads returnTime before it is rewritten. For example, hiddenLevel 5 gives
 			// 0.29 - 0.05 = 0.24. Once a value of 0.12 or less is stored, it stays at 0.12 from
 			// then on.
-			if((float)returnTime>0.12f){
-				returnTime=0.29f-(0.01f*(float)hiddenLevel);
+			if(returnTime>0.12f){
+				returnTime=0.29f-(0.01f*hiddenLevel);
 			}
 			else{
 				returnTime=0.12f;
@@ -219,18 +219,18 @@ public partial class GameManager : MonoBehaviour {
 			gameTimer-=Time.deltaTime;
 			// The width is set before gameTimer is clamped, so a timer above 10 can widen the bar
 			// for one frame before both are clamped.
-			if((float)timeBlock.localScale.x>136){
+			if(timeBlock.localScale.x>136){
 				timeBlock.localScale=new Vector3(136,8,1);
 			}
 			else{
-				timeBlock.localScale=new Vector3(136*((float)gameTimer/10f),8,1);
+				timeBlock.localScale=new Vector3(136*(gameTimer/10f),8,1);
 			}
-			if((float)gameTimer>10f){
+			if(gameTimer>10f){
 				gameTimer=10f;
 			}
 
 			// Running out of time feeds the same death path as any other death, via health "1".
-			if((float)gameTimer<=0f){
+			if(gameTimer<=0f){
 				health="1";
 				timeCounter="0";
 			}

@@ -89,7 +89,7 @@ public partial class GameManager : MonoBehaviour
 		} else {
 			// Ads load here only when the RemoveAds entry (shopList[25]) is still "0"; any other
 			// stored value skips both the banner and the Chartboost interstitial.
-			switch ((string)shopList[25]) {
+			switch (shopList[25]) {
 			case "0":
 				if (AdmobAd.Instance().IsAdEnabled()) {
 					AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.SmartBanner, AdmobAd.AdLayout.Bottom, true);
@@ -305,7 +305,7 @@ public partial class GameManager : MonoBehaviour
 			// Case "0" runs once per game over: it saves currency and best score, then sets the
 			// counter to "1" so the saving and submitting are not repeated on later frames.
 			case "0":
-				switch ((string)shopList[25]) {
+				switch (shopList[25]) {
 					case "0":
 					AdmobAd.Instance().ShowBannerAd();
 					break;
@@ -610,7 +610,7 @@ public partial class GameManager : MonoBehaviour
 		// Scale and start position are reset on every init, facing left, so each run starts at the
 		// same spot.
 		characterTransform.localScale = new Vector3(7, 7, 1);
-		characterTransform.position = (Vector2)new Vector2(-1.96f, -3.30f);
+		characterTransform.position = new Vector2(-1.96f, -3.30f);
 	}
 	#endregion
 }

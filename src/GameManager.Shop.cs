@@ -57,7 +57,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Debra":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[1])
+					switch(shopList[1])
 					{
 					case "0":
 						// "Unlocked" and "Price" are always set opposite to each other, so exactly
@@ -108,7 +108,7 @@ public partial class GameManager : MonoBehaviour
 					// chunks it shows Locked next to a red price; with 2500 it shows Unlock next
 					// to a white price. If one comparison changes without the other, the two
 					// disagree on screen.
-					switch((string)shopList[1])
+					switch(shopList[1])
 					{
 					case "0":
 						if(currentChunks < 2500)
@@ -141,7 +141,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Red":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[2])
+					switch(shopList[2])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -179,7 +179,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[2])
+					switch(shopList[2])
 					{
 					case "0":
 						if(currentChunks < 2500)
@@ -211,7 +211,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Honda":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[3])
+					switch(shopList[3])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -251,7 +251,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[3])
+					switch(shopList[3])
 					{
 					case "0":
 						if(currentChunks < 5000)
@@ -282,7 +282,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "T":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[4])
+					switch(shopList[4])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -320,7 +320,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[4])
+					switch(shopList[4])
 					{
 					case "0":
 						if(currentChunks < 5000)
@@ -351,7 +351,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Cat":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[5])
+					switch(shopList[5])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -389,7 +389,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[5])
+					switch(shopList[5])
 					{
 					case "0":
 						if(currentChunks < 5000)
@@ -421,7 +421,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Teddy":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[6])
+					switch(shopList[6])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -461,7 +461,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[6])
+					switch(shopList[6])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -492,7 +492,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Nancy":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[7])
+					switch(shopList[7])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -530,7 +530,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[7])
+					switch(shopList[7])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -560,7 +560,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Vamp":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[8])
+					switch(shopList[8])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -598,7 +598,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[8])
+					switch(shopList[8])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -628,7 +628,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Snail":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[9])
+					switch(shopList[9])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -666,7 +666,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[9])
+					switch(shopList[9])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -696,7 +696,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Frank":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[10])
+					switch(shopList[10])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -734,7 +734,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[10])
+					switch(shopList[10])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -764,7 +764,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Li":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[11])
+					switch(shopList[11])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -802,7 +802,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[11])
+					switch(shopList[11])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -832,7 +832,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Dave":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[12])
+					switch(shopList[12])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -870,7 +870,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[12])
+					switch(shopList[12])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -900,7 +900,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Elvis":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[13])
+					switch(shopList[13])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -938,7 +938,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[13])
+					switch(shopList[13])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -968,7 +968,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Kim":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[14])
+					switch(shopList[14])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1006,7 +1006,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[14])
+					switch(shopList[14])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -1036,7 +1036,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Ninja":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[15])
+					switch(shopList[15])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1074,7 +1074,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[15])
+					switch(shopList[15])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -1104,7 +1104,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Rick":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[16])
+					switch(shopList[16])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1142,7 +1142,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[16])
+					switch(shopList[16])
 					{
 					case "0":
 						if(currentChunks < 10000)
@@ -1174,7 +1174,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Snow":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[17])
+					switch(shopList[17])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1214,7 +1214,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[17])
+					switch(shopList[17])
 					{
 					case "0":
 						if(currentChunks < 20000)
@@ -1244,7 +1244,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Ron":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[18])
+					switch(shopList[18])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1282,7 +1282,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[18])
+					switch(shopList[18])
 					{
 					case "0":
 						if(currentChunks < 20000)
@@ -1312,7 +1312,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Jose":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[19])
+					switch(shopList[19])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1350,7 +1350,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[19])
+					switch(shopList[19])
 					{
 					case "0":
 						if(currentChunks < 20000)
@@ -1380,7 +1380,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "James":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[20])
+					switch(shopList[20])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1418,7 +1418,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[20])
+					switch(shopList[20])
 					{
 					case "0":
 						if(currentChunks < 20000)
@@ -1448,7 +1448,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Messi":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[21])
+					switch(shopList[21])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1486,7 +1486,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[21])
+					switch(shopList[21])
 					{
 					case "0":
 						if(currentChunks < 20000)
@@ -1519,7 +1519,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Bruce":
 					child.gameObject.SetActive(true);
-					switch((string)shopList[22])
+					switch(shopList[22])
 					{
 					case "0":
 						child.FindChild("Unlocked").gameObject.SetActive(false);
@@ -1563,7 +1563,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[22])
+					switch(shopList[22])
 					{
 					case "0":
 						if(currentChunks < 100000)
@@ -1595,7 +1595,7 @@ public partial class GameManager : MonoBehaviour
 				{
 				case "Bird": // FOLLOW FOR UNLOCK
 					child.gameObject.SetActive(true);
-					switch((string)shopList[23])
+					switch(shopList[23])
 					{
 					// "Text" is the opposite of "Unlocked", so exactly one of them shows. There is
 					// no "Price" child to toggle on this page.
@@ -1616,7 +1616,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button_Right":
 					break;
 				case "Button":
-					switch((string)shopList[23])
+					switch(shopList[23])
 					{
 					case "0":
 						child.GetComponent<tk2dSprite>().SetSprite("Button_Follow");
@@ -1666,7 +1666,7 @@ public partial class GameManager : MonoBehaviour
 				switch(child.name)
 				{
 				case "RemoveAds":
-					switch((string)shopList[25])
+					switch(shopList[25])
 					{
 					case "0":
 						// PriceCheck runs on every redraw of this page while it is locked, before
@@ -1692,7 +1692,7 @@ public partial class GameManager : MonoBehaviour
 				case "Button":
 					// Only the locked state sets a sprite here. When shopList[25] is "1", the
 					// button keeps whatever sprite the previous pass gave it.
-					switch((string)shopList[25])
+					switch(shopList[25])
 					{
 					case "0":
 						// Buy replaces the Locked, Unlock or Select sprite left by the page drawn

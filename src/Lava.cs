@@ -29,11 +29,9 @@ public class Lava : MonoBehaviour {
 			switch (orderCounter)
 			{
 			case "0":
-				// The integer Random.Range excludes 2, so i is 0 or 1, choosing -16 or -14 with
-				// equal odds.
-				int i = (int) Random.Range (0,2);
-				
-				switch(i.ToString())
+				// The integer Random.Range excludes 2, so the roll is 0 or 1, choosing -16 or -14
+				// with equal odds.
+				switch(Random.Range (0,2).ToString())
 				{
 				case "0":
 					selfSprite.SortingOrder = -16;
