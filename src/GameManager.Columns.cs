@@ -6,11 +6,10 @@ public partial class GameManager : MonoBehaviour
 {
 	private void ColumnInit ()
 	{
-		// Random.Range with ints leaves out the upper bound, so r is 0–7, one case for each of the
-		// eight sceneries.
-		int r = Random.Range (0, 8);
-
-		switch (r.ToString ()) {
+		// Random.Range with ints leaves out the upper bound, so the roll is 0–7, one case for each
+		// of the eight sceneries. Every scenery first stops and hides all the animated layers, then
+		// turns on only its own, so nothing from the last round stays visible.
+		switch (Random.Range (0, 8).ToString ()) {
 		case "0":
 			cityAnim.Stop ();
 			cityAnim.gameObject.SetActive (false);
@@ -21,8 +20,6 @@ public partial class GameManager : MonoBehaviour
 			templeAnim.gameObject.SetActive (false);
 			spaceAnim.Stop ();
 			spaceAnim.gameObject.SetActive (false);
-			// Every scenery first stops and hides all the animated layers, then turns on only its
-			// own, so nothing from the last round stays visible.
 			backgroundSprite.GetComponent<tk2dSpriteAnimator> ().Stop ();
 
 			currentBackground = "Forest";
@@ -234,10 +231,8 @@ public partial class GameManager : MonoBehaviour
 		TimerInit ();
 
 		// pick the column style at random
-		int i = 0;
 		// Picks one of ten column styles (0–9), so the default branch is never reached.
-		i = Random.Range (0, 10);
-		switch (i.ToString ()) {
+		switch (Random.Range (0, 10).ToString ()) {
 		case "0":
 			currentColumn = "Wood";
 			break;
@@ -285,7 +280,7 @@ public partial class GameManager : MonoBehaviour
 			PoolManager.Pools ["Spawner"].DespawnAll ();
 		}
 
-		string check = null;
+		string lastSide = null;
 		// The stack has eight slots, 1.36 apart from a base of -2.44. A piece's Transform tag
 		// holds its slot number and its ColumnSprite tag holds its side: Center, Left or Right.
 		for(int x = 0; x < 8; x++)
@@ -300,7 +295,7 @@ public partial class GameManager : MonoBehaviour
 				_column_0.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Center_" + Random.Range(1, 4).ToString()); 
 				_column_0.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 8;
 				columnList.Add (_column_0);
-				check = "Center";
+				lastSide = "Center";
 				_column_0.FindChild ("ColumnSprite").tag = "Center";
 				break;
 			case "1":
@@ -309,7 +304,7 @@ public partial class GameManager : MonoBehaviour
 				_column_1.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Center_" + Random.Range(1, 4).ToString()); 
 				_column_1.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 7;
 				columnList.Add (_column_1);
-				check = "Center";
+				lastSide = "Center";
 				_column_1.FindChild ("ColumnSprite").tag = "Center";
 				break;
 			case "2":
@@ -318,25 +313,23 @@ public partial class GameManager : MonoBehaviour
 				_column_2.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Center_" + Random.Range(1, 4).ToString()); 
 				_column_2.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 6;
 				columnList.Add (_column_2);
-				check = "Center";
+				lastSide = "Center";
 				_column_2.FindChild ("ColumnSprite").tag = "Center";
 				break;
 			// Slot 3 is always a side piece, chosen at random as Left or Right.
 			case "3":
 				Transform _column_3 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 				_column_3.tag = x.ToString ();
-				int r_0 = Random.Range (0, 2);
-
-				switch(r_0.ToString())
+				switch(Random.Range (0, 2).ToString())
 				{
 				case "0":
 					_column_3.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Right_" + Random.Range(1, 4).ToString()); 
-					check = "Right";
+					lastSide = "Right";
 					_column_3.FindChild ("ColumnSprite").tag = "Right";
 					break;
 				case "1":
 					_column_3.FindChild ("ColumnSprite").GetComponent<tk2dSprite> ().SetSprite (currentColumn + "_Left_" + Random.Range(1, 4).ToString()); 
-					check = "Left";
+					lastSide = "Left";
 					_column_3.FindChild ("ColumnSprite").tag = "Left";
 					break;
 				default:
@@ -349,11 +342,11 @@ public partial class GameManager : MonoBehaviour
 			default:
 				Transform _column = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (x * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 				_column.tag = x.ToString ();
-				string _x = null;
+				string nextPiece = null;
 				// Above slot 3 the same rule as in ColumnFlying applies: a side piece is always
 				// followed by a center, and a center is followed by a center with the threshold
 				// chance or otherwise by a random side.
-				switch(check)
+				switch(lastSide)
 				{
 				case "Center":
 				{
@@ -362,30 +355,30 @@ public partial class GameManager : MonoBehaviour
 					// it is 40 in 100, at level 10 it is 20 in 100, and from level 20 on it is 0,
 					// so every roll after a center gives a side piece.
 					if (chance < columnChance - (2 * currentLevel)) {
-						_x = "0";
+						nextPiece = "0";
 					} else {
-						_x = Random.Range (1, 3).ToString ();
+						nextPiece = Random.Range (1, 3).ToString ();
 					}
 				}
 				break;
 				case "Right":
-					_x = "0";
+					nextPiece = "0";
 					break;
 				case "Left":
-					_x = "0";
+					nextPiece = "0";
 					break;
 				default:
 					break;
 				}
 
-				switch(_x)
+				switch(nextPiece)
 				{
 				case "0":
 				{
 					Transform _column_sprite = _column.FindChild("ColumnSprite");
 					_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Center_" + Random.Range (1, 4).ToString ()); 
 					_column_sprite.tag = "Center";
-					check = _column_sprite.tag;
+					lastSide = _column_sprite.tag;
 				}
 				break;
 				case "1":
@@ -393,7 +386,7 @@ public partial class GameManager : MonoBehaviour
 					Transform _column_sprite = _column.FindChild("ColumnSprite");
 					_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Right_" + Random.Range (1, 4).ToString ());
 					_column_sprite.tag = "Right";
-					check = _column_sprite.tag;
+					lastSide = _column_sprite.tag;
 				}
 				break;
 				case "2":
@@ -401,7 +394,7 @@ public partial class GameManager : MonoBehaviour
 					Transform _column_sprite = _column.FindChild("ColumnSprite");
 					_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Left_" + Random.Range (1, 4).ToString ());
 					_column_sprite.tag = "Left";
-					check = _column_sprite.tag;
+					lastSide = _column_sprite.tag;
 				}
 				break;
 				case "3":
@@ -409,7 +402,7 @@ public partial class GameManager : MonoBehaviour
 					Transform _column_sprite = _column.FindChild("ColumnSprite");
 					_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Center_" + Random.Range (1, 4).ToString ()); 
 					_column_sprite.tag = "Center";
-					check = _column_sprite.tag;
+					lastSide = _column_sprite.tag;
 				}
 				break;
 				default:
@@ -535,11 +528,11 @@ public partial class GameManager : MonoBehaviour
 
 	private void ColumnFlying()
 	{
-		// _0, _1 and _2 collect the sprite tags of the pieces now moving into slots 6, 5 and 4,
-		// the three pieces nearest the new top piece.
-		string _0 = null;
-		string _1 = string.Empty;
-		string _2 = string.Empty;
+		// The sprite tags of the pieces now moving into slots 6, 5 and 4, the three pieces nearest
+		// the new top piece.
+		string slot6Side = null;
+		string slot5Side = string.Empty;
+		string slot4Side = string.Empty;
 		foreach (Transform column in columnList) {
 			switch(column.tag)
 			{
@@ -628,66 +621,66 @@ public partial class GameManager : MonoBehaviour
 			{
 				column.tag = "4";
 				column.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 3;
-				_2 = column.FindChild ("ColumnSprite").tag;
+				slot4Side = column.FindChild ("ColumnSprite").tag;
 			}
 			break;
 			case "6":
 			{
 				column.tag = "5";
 				column.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 2;
-				_1 = column.FindChild ("ColumnSprite").tag;
+				slot5Side = column.FindChild ("ColumnSprite").tag;
 			}
 			break;
 			case "7":
 			{
 				column.tag = "6";
 				column.FindChild("ColumnSprite").GetComponent<tk2dSprite>().SortingOrder = 1;
-				_0 = column.FindChild ("ColumnSprite").tag;
+				slot6Side = column.FindChild ("ColumnSprite").tag;
 			}
 			break;
 			}
 		}
 
-		// New top piece goes to slot 7 at -2.44 + 7 × 1.36 = 7.08, the same height the starting
-		// stack used for its eighth piece, so ColumnPositioning starts it already in place.
-		Transform _column_7 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, 7.0800004f, 0), Quaternion.Euler (Vector3.zero));
+		// New top piece goes to slot 7, the same height the starting stack used for its eighth
+		// piece, so ColumnPositioning starts it already in place.
+		Transform _column_7 = PoolManager.Pools ["Spawner"].Spawn ("Column", new Vector3 (0, -2.44f + (7 * 1.36f), 0), Quaternion.Euler (Vector3.zero));
 		_column_7.tag = "7";
 
-		string _x = null;
-		switch(_0)
+		string nextPiece = null;
+		switch(slot6Side)
 		{
 		case "Center":
 			{
-				int _result = 0;
-				// Two center pieces in a row just below forces _result to 100, which is never
+				int roll = 0;
+				// Two center pieces in a row just below forces roll to 100, which is never
 				// under the threshold, so a third center is ruled out and the next piece after
 				// them has a side.
-				if (_2 == "Center" && _1 == "Center") {
-					_result = 100;
+				if (slot4Side == "Center" && slot5Side == "Center") {
+					roll = 100;
 				} else {
-					_result = Random.Range (0, 100);
+					roll = Random.Range (0, 100);
 				}
 
 				// Same falling threshold as in ColumnInit: columnChance minus 2 per level.
-				if (_result < columnChance - (2 * currentLevel)) {
-					_x = "0";
+				if (roll < columnChance - (2 * currentLevel)) {
+					nextPiece = "0";
 				} else {
 					// After a center, the side is picked from the piece two slots down: the same
 					// side as that piece with the threshold chance, the other side otherwise.
 					// After two centers either side is equally likely.
-					switch (_1) {
+					switch (slot5Side) {
 					case "Center":
 						{
-							_x = Random.Range (1, 3).ToString ();
+							nextPiece = Random.Range (1, 3).ToString ();
 						}
 						break;
 					case "Right":
 						{
 							int r = Random.Range (0, 100);
 							if (r < columnChance - (2 * currentLevel)) {
-								_x = "1";
+								nextPiece = "1";
 							} else {
-								_x = "2";
+								nextPiece = "2";
 							}
 						}
 						break;
@@ -695,9 +688,9 @@ public partial class GameManager : MonoBehaviour
 						{
 							int r = Random.Range (0, 100);
 							if (r < columnChance - (2 * currentLevel)) {
-								_x = "2";
+								nextPiece = "2";
 							} else {
-								_x = "1";
+								nextPiece = "1";
 							}
 						}
 						break;
@@ -710,49 +703,49 @@ public partial class GameManager : MonoBehaviour
 		// A side piece is always followed by a center, so two side pieces never sit next to each
 		// other.
 		case "Right":
-			_x = "0";
+			nextPiece = "0";
 			break;
 		case "Left":
-			_x = "0";
+			nextPiece = "0";
 			break;
 		default:
 			break;
 		}
 
-		// _x stays null when _0 is null or holds a tag not matched here; the new piece then keeps
-		// whatever sprite and tag it had when it last left the pool.
-		switch(_x)
+		// nextPiece stays null when slot6Side is null or holds a tag not matched here; the new
+		// piece then keeps whatever sprite and tag it had when it last left the pool.
+		switch(nextPiece)
 		{
 		case "0":
 		{
-			Transform _column = _column_7.FindChild("ColumnSprite");
-			_column.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Center_" + Random.Range (1, 4).ToString ());
-			_column.GetComponent<tk2dSprite>().SortingOrder = 0;
-			_column.tag = "Center";
+			Transform _column_sprite = _column_7.FindChild("ColumnSprite");
+			_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Center_" + Random.Range (1, 4).ToString ());
+			_column_sprite.GetComponent<tk2dSprite>().SortingOrder = 0;
+			_column_sprite.tag = "Center";
 		}
 		break;
 		case "1":
 		{
-			Transform _column = _column_7.FindChild("ColumnSprite");
-			_column.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Right_" + Random.Range (1, 4).ToString ());
-			_column.GetComponent<tk2dSprite>().SortingOrder = 0;
-			_column.tag = "Right";
+			Transform _column_sprite = _column_7.FindChild("ColumnSprite");
+			_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Right_" + Random.Range (1, 4).ToString ());
+			_column_sprite.GetComponent<tk2dSprite>().SortingOrder = 0;
+			_column_sprite.tag = "Right";
 		}
 		break;
 		case "2":
 		{
-			Transform _column = _column_7.FindChild("ColumnSprite");
-			_column.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Left_" + Random.Range (1, 4).ToString ());
-			_column.GetComponent<tk2dSprite>().SortingOrder = 0;
-			_column.tag = "Left";
+			Transform _column_sprite = _column_7.FindChild("ColumnSprite");
+			_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Left_" + Random.Range (1, 4).ToString ());
+			_column_sprite.GetComponent<tk2dSprite>().SortingOrder = 0;
+			_column_sprite.tag = "Left";
 		}
 		break;
 		case "3":
 		{
-			Transform _column = _column_7.FindChild("ColumnSprite");
-			_column.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Center_" + Random.Range (1, 4).ToString ());
-			_column.GetComponent<tk2dSprite>().SortingOrder = 0;
-			_column.tag = "Center";
+			Transform _column_sprite = _column_7.FindChild("ColumnSprite");
+			_column_sprite.GetComponent<tk2dSprite>().SetSprite (currentColumn + "_Center_" + Random.Range (1, 4).ToString ());
+			_column_sprite.GetComponent<tk2dSprite>().SortingOrder = 0;
+			_column_sprite.tag = "Center";
 		}
 		break;
 		default:
