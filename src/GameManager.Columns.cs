@@ -213,7 +213,7 @@ public partial class GameManager : MonoBehaviour
 		cloudList = new List<Transform> ();
 
 		lavaTimer = 0;
-		lavaSpawnTimer = Random.Range (5, 10);
+		lavaSpawnTime = Random.Range (5, 10);
 		lavaCount = Random.Range (10, 15);
 
 		birdTimer = 0;

@@ -152,7 +152,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 
 			lavaTimer+=Time.deltaTime;
-			if(lavaTimer>=lavaSpawnTimer){
+			if(lavaTimer>=lavaSpawnTime){
 				for(int i=0;i<lavaCount;i++){
 					// Blobs start in a narrow x band and get an upward velocity of 5 to 10.
 					Transform lavaPrefab=PoolManager.Pools["Spawner"].Spawn("Lava",new Vector3(UnityEngine.Random.Range(2f,2.7f),1.5f,0f),Quaternion.Euler(Vector3.zero));
@@ -172,7 +172,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 
 				lavaTimer=0f;
-				lavaSpawnTimer=UnityEngine.Random.Range(5,20);
+				lavaSpawnTime=UnityEngine.Random.Range(5,20);
 				lavaCount=UnityEngine.Random.Range(10,15);
 			}
 			break;

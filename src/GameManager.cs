@@ -79,7 +79,7 @@ public partial class GameManager : MonoBehaviour
 
 	private float lavaTimer;
 
-	private int lavaSpawnTimer;
+	private int lavaSpawnTime;
 
 	private int lavaCount;
 

@@ -21,8 +21,8 @@ public class Twitter : MonoBehaviour
 		}
 	}
 
-	public void IsActive(string i)
+	public void IsActive(string value)
 	{
-		isActive = i;
+		isActive = value;
 	}
 }
