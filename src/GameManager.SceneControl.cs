@@ -76,11 +76,9 @@ public partial class GameManager : MonoBehaviour
 		CharacterInit();
 		ColumnInit();
 
-		string string_FirstTime = ObscuredPrefs.GetString("FirstTime", "0");
-
 		// On the very first launch the RemoveAds entry is not consulted, so the banner is
 		// requested even if that entry was set; the interstitial is not loaded on this path.
-		if (string_FirstTime == "0") {
+		if (ObscuredPrefs.GetString("FirstTime", "0") == "0") {
 			ObscuredPrefs.SetString("FirstTime", "1");
 
 			if (AdmobAd.Instance().IsAdEnabled()) {
